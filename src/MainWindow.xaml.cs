@@ -88,6 +88,7 @@ namespace AsmIDE
 
                 if ((Basis.getFilenameExt(s).ToLower().Equals("asm")) && (System.IO.File.Exists(s)))
                 {
+                    insertFile(s);
                     break;
                 }
             }
@@ -646,7 +647,7 @@ namespace AsmIDE
                                 return;
                             }
 
-                            if (res == MessageBoxResult.OK)
+                            if (res == MessageBoxResult.Yes)
                             {
                                 var modell = editor.getModell();
                                 if (modell.Filename != null)
@@ -798,6 +799,7 @@ namespace AsmIDE
                 }
                 mnWordWrap.IsChecked = env.WordWrap;
                 setColors();
+                filelistLeft.update();
                 if (env.Win64)
                 {
                     canvasBottom.Visibility = Visibility.Collapsed;

@@ -37,8 +37,7 @@ namespace AsmIDE
 			CommandBindings.Add(new CommandBinding(MyCommands.Search, SearchExecuted));
 			CommandBindings.Add(new CommandBinding(MyCommands.SearchAgain, SearchAgainExecuted));
 
-			// A stored size of zero or less keeps the 12 pt default from the XAML. A stored 28 is
-			// applied but no menu item gets checked, since the switch has no case for it.
+			// A stored size of zero or less keeps the 12 pt default from the XAML.
 			int size = Basis.ReadRegInt(SingVar.C_REG_ADR, "\\FontSizeHelp");
 
 			if (size > 0)
@@ -61,6 +60,7 @@ namespace AsmIDE
 					case 18: mnFont18pg.IsChecked = true; break;
 					case 20: mnFont20pg.IsChecked = true; break;
 					case 24: mnFont24pg.IsChecked = true; break;
+					case 28: mnFont28pg.IsChecked = true; break;
 				}
 			} 
 

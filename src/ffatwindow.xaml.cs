@@ -23,8 +23,7 @@ namespace AsmIDE
 
 		int position;
 		/// <summary>
-		/// Set by the menu but applied only to the toolbar and menu; the hex dump keeps its XAML
-		/// size.
+		/// Set by the menu and applied to the hex dump, the toolbar and the menu.
 		/// </summary>
 		int fontsize;
 		int maxChars = 16;
@@ -90,6 +89,7 @@ namespace AsmIDE
 			Basis.WriteRegInt(SingVar.C_REG_ADR, "\\FontSize", size);
 
 			fontsize = size;
+			editor.FontSize = size;
 			toolbar1.FontSize = size;
 			mainMenu.FontSize = size;
 		}

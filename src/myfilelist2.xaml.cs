@@ -284,7 +284,7 @@ namespace AsmIDE {
             // rebuilt.
             if (path.EndsWith("\\") == false) path = path + "\\";
             SingVar.getInstance().LastPath = path;
-            createFileList();
+            updatePath();
         }
     }
 }
