@@ -156,7 +156,12 @@ namespace AsmIDE
         public void setLineNummer()
         {
             if (lines == null) return;
-            int count = editor.Text.Split('\n').Length;
+            // Runs on every timer tick for every tab, so the breaks are counted, not split off.
+            int count = 1;
+            foreach (char c in editor.Text)
+            {
+                if (c == '\n') count++;
+            }
             if (count != lineCount)
             {
                 var numbers = new StringBuilder();
