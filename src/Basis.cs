@@ -28,15 +28,18 @@ namespace AsmIDE
             }
         }
 
-        public static int ReadRegInt(string key, string name)
+        /// <summary>
+        /// A missing value gives def, so a setting keeps its default until it is first stored.
+        /// </summary>
+        public static int ReadRegInt(string key, string name, int def = 0)
         {
             object value = readReg(key, name);
-            return value == null ? 0 : Convert.ToInt32(value);
+            return value == null ? def : Convert.ToInt32(value);
         }
 
-        public static bool ReadRegBool(string key, string name)
+        public static bool ReadRegBool(string key, string name, bool def = false)
         {
-            return ReadRegInt(key, name) != 0;
+            return ReadRegInt(key, name, def ? 1 : 0) != 0;
         }
 
         public static string ReadRegString(string key, string name)

@@ -397,12 +397,12 @@ idiv Reg8   ==>  AX:reg8 => AL:=ganzahlig, AH:=Rest
                    mov ax,101; 1100101b
                    mov bl,-5;  FB
                    idiv bl
-                   Erg: al=14h, ah=FFh (Rest)
+                   Erg: al=ECh, ah=01h (Rest)
                  Bsp:
                    mov ax,-101; FF9B  101=65h
                    mov bl,-5;  FB
                    idiv bl
-                   Erg: al=ECh, ah=01h (Rest)
+                   Erg: al=14h, ah=FFh (Rest)
 idiv Reg16  ==>  DX:AX/reg16 => AX:=ganzahlig, DX:=Rest
                  Bsp:
                    mov dx,-2
@@ -465,7 +465,7 @@ DAA   Dezimalkorrektur nach Addition, gepackte BCD-Zahlen
          Beispiel:
            mov ax, 0025h
            add al, 17h  ; Ergebnis Ah=3Ch
-           DAS; nun steht in AL die 42h
+           DAA; nun steht in AL die 42h
 
 AAS    Binär-ASCII-Korrektur nach Subtraktion
          In AL steht eine BCD Zahl
@@ -539,7 +539,7 @@ jg  Adr      bedingter Sprung, wenn op1 > Op2
 jge Adr      bedingter Sprung, wenn op1 >= Op2
 
 jc  Adr      bedingter Sprung, wenn Carryflag gesetzt
-jnc Adr      bedingter Sprung, wenn Zeroflag nicht gesetzt
+jnc Adr      bedingter Sprung, wenn Carryflag nicht gesetzt
 js  Adr      bedingter Sprung, wenn Signflag gesetzt
 jns Adr      bedingter Sprung, wenn Signflag nicht gesetzt
 jo  Adr      bedingter Sprung, wenn Overflowflag gesetzt
@@ -896,7 +896,7 @@ AL gelesenes Zeichen (ASCII)
 
 INT 21H:08H READ KEYBOARD (mit CTRL-C)
 Aufruf
-AH 07
+AH 08
 Rückgabe:
 AL gelesenes Zeichen (ASCII)
 
@@ -1231,7 +1231,7 @@ M1:	inc ax
      ; in bx sind zwei Ziffern   00 und 09
 	mov bx, 0009h
 	add ax,bx   ; ax=001b   ;  b ist keine echte Ziffer!
-	aaa  ; korrektur Addition der ungepackten BCD-Zahlen, Ergebnis 1001h
+	aaa  ; korrektur Addition der ungepackten BCD-Zahlen, Ergebnis 0101h
 
      ; in ax sind vier Ziffern   0  0  1  2
 	mov ax, 0012h
@@ -1251,8 +1251,7 @@ stack_seg segment para stack 'stack'
         db 100 dup(66h)
 stack_seg ends
 
-data_seg segment 
-'data'
+data_seg segment 'data'
   sText1 db '1. Text$'
   sText2 db 'dies ist der 2. Text$'
 data_seg ends

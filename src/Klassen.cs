@@ -201,12 +201,12 @@ namespace AsmIDE {
             }
 
             bWordWrap = Basis.ReadRegBool(C_REG_ADR, "bWordWrap");
-            bStartDirComplete = Basis.ReadRegBool(C_REG_ADR, "bStartDirComplete");
+            bStartDirComplete = Basis.ReadRegBool(C_REG_ADR, "bStartDirComplete", bStartDirComplete);
             bSetting = Basis.ReadRegBool(C_REG_ADR, "bSetting");
             iTop = Basis.ReadRegInt(C_REG_ADR, "iTop");
             iLeft = Basis.ReadRegInt(C_REG_ADR, "iLeft");
-            iWidth = Basis.ReadRegInt(C_REG_ADR, "iWidth");
-            iHeight = Basis.ReadRegInt(C_REG_ADR, "iHeight");
+            iWidth = Basis.ReadRegInt(C_REG_ADR, "iWidth", iWidth);
+            iHeight = Basis.ReadRegInt(C_REG_ADR, "iHeight", iHeight);
 
             // win64 is read only if the choice was saved once; isSetwin3264 then tells callers not
             // to ask again.

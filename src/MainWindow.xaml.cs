@@ -880,7 +880,7 @@ namespace AsmIDE
         private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
             // Every modified tab gets its own prompt. Yes saves it, No skips it, and Cancel keeps
-            // the window open.
+            // the window open and asks about no further tab.
             foreach (object item in tabcontrol.Items)
             {
                 var myTabItem = (MyTabItem)item;
@@ -900,7 +900,7 @@ namespace AsmIDE
 
                         case MessageBoxResult.Cancel:
                             e.Cancel = true;
-                            break;
+                            return;
                     }
                 }
             }

@@ -109,18 +109,26 @@ namespace AsmIDE {
                 this.lPath.ToolTip = Basis.getLastPath(path);
             }
             //FileList in der ListBox einfügen---------------------------------
-            string[] dirlist = System.IO.Directory.GetDirectories(path);
-            foreach (string curWork in dirlist)
+            // A drive without a medium or a folder without access shows only "..".
+            try
             {
-                listbox.Items.Add(new FileObject(Basis.getFilename(curWork), true, false));
-            }
+                string[] dirlist = System.IO.Directory.GetDirectories(path);
+                foreach (string curWork in dirlist)
+                {
+                    listbox.Items.Add(new FileObject(Basis.getFilename(curWork), true, false));
+                }
 
-            // Only files matching *.asm are listed; folders come first, then files, each in the
-            // order the file system returns.
-            string[] filelist = System.IO.Directory.GetFiles(path, "*.asm");
-            foreach (string curWork in filelist)
+                // Only files matching *.asm are listed; folders come first, then files, each in the
+                // order the file system returns.
+                string[] filelist = System.IO.Directory.GetFiles(path, "*.asm");
+                foreach (string curWork in filelist)
+                {
+                    listbox.Items.Add(new FileObject(Basis.getFilename(curWork), false, false));
+                }
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
             {
-                listbox.Items.Add(new FileObject(Basis.getFilename(curWork), false, false));
+                Basis.ErrorMsg(ex.Message, "Dateiliste");
             }
             //---------------------------------------
         }

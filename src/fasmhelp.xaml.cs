@@ -149,8 +149,8 @@ namespace AsmIDE
 		}
 
 		/// <summary>
-		/// Only leaves with text replace the editor contents; picking a category node leaves the
-		/// previous text in place.
+		/// Only leaves with text replace the editor contents and restart SearchAgain from the top;
+		/// picking a category node leaves the previous text in place.
 		/// </summary>
 		private void tree_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<Object> e)
 		{
@@ -164,6 +164,7 @@ namespace AsmIDE
 				if (item != null && item.Content.Length > 0)
 				{
 					editor.Text = item.Content;
+					position = 0;
 				}
 			}
 		}

@@ -29,13 +29,13 @@ namespace AsmIDE
 		int maxChars = 16;
 		/// <summary>
 		/// Raw bytes from the last drive read; insertText formats them again whenever the line
-		/// width changes.
+		/// width changes. Empty until the first read.
 		/// </summary>
-		byte[] buffer;
+		byte[] buffer = new byte[0];
 		/// <summary>
 		/// The raw bytes, one char per byte, so that an index into sText equals the byte offset.
 		/// </summary>
-		string sText;
+		string sText = "";
 
 		string search = "";
 
@@ -261,6 +261,7 @@ namespace AsmIDE
 				buffer = new byte[16384 * 2];
 
 				Free.Read(buffer, 0, buffer.Length);
+				Free.Close();
 
 
 				StringBuilder sb = new StringBuilder();

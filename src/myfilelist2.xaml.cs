@@ -67,11 +67,20 @@ namespace AsmIDE {
             App.Current.Dispatcher.Invoke(new Action(() => createFileList())); 
         }
 
+        /// <summary>
+        /// A folder that can't be watched (no medium, no access) stops the watcher, so the old
+        /// folder's changes don't refill the list.
+        /// </summary>
         private void setFileWatcher(string actualPath) {
             if (actualPath.Length > 0) {
-                fsw.Path = actualPath;
-                fsw.Filter = "*.*";
-                fsw.EnableRaisingEvents = true;
+                try {
+                    fsw.Path = actualPath;
+                    fsw.Filter = "*.*";
+                    fsw.EnableRaisingEvents = true;
+                }
+                catch (Exception ex) when (ex is ArgumentException || ex is IOException) {
+                    fsw.EnableRaisingEvents = false;
+                }
             }
         }
 
@@ -179,7 +188,13 @@ namespace AsmIDE {
                         }
                     }
                     if (System.IO.Directory.Exists(vocname)) {
-                        System.IO.Directory.Delete(vocname);
+                        // Only an empty folder is deleted; a full one, and "..", are refused.
+                        try {
+                            System.IO.Directory.Delete(vocname);
+                        }
+                        catch (IOException ex) {
+                            Basis.ErrorMsg(ex.Message, "Löschen");
+                        }
                     }
                 }
             }
@@ -192,7 +207,7 @@ namespace AsmIDE {
                 string filename;
                 // splitFilename writes its folder part straight into the path field.
                 Basis.splitFilename(vvon, out path, out filename);
-                FRenameWindow frw = new FRenameWindow(parent, filename, false);
+                FRenameWindow frw = new FRenameWindow(parent, filename, fo.isDir);
                 frw.ShowDialog();
                 if (frw.Retcode == true) {
                     string bis = frw.tBis.Text.Trim();
@@ -203,7 +218,13 @@ namespace AsmIDE {
                         vnbis = bis; 
                     else 
                         vnbis = path + bis;
-                    System.IO.File.Move(vvon, vnbis);
+                    try {
+                        if (fo.isDir) System.IO.Directory.Move(vvon, vnbis);
+                        else System.IO.File.Move(vvon, vnbis);
+                    }
+                    catch (IOException ex) {
+                        Basis.ErrorMsg(ex.Message, "Umbenennen");
+                    }
                 }
             }
         }
@@ -226,14 +247,20 @@ namespace AsmIDE {
                 lPath.ToolTip = path;
             }
 
-            string[] folders = System.IO.Directory.GetDirectories(path);
-            foreach (string folder in folders) {
-                listbox.Items.Add(new FileObject(Basis.getFilename(folder), true, false));
-            }
+            // A drive without a medium or a folder without access shows only "..".
+            try {
+                string[] folders = System.IO.Directory.GetDirectories(path);
+                foreach (string folder in folders) {
+                    listbox.Items.Add(new FileObject(Basis.getFilename(folder), true, false));
+                }
 
-            string[] files = System.IO.Directory.GetFiles(path, "*.asm");
-            foreach (string filename in files) {
-                listbox.Items.Add(new FileObject(Basis.getFilename(filename), false, false));
+                string[] files = System.IO.Directory.GetFiles(path, "*.asm");
+                foreach (string filename in files) {
+                    listbox.Items.Add(new FileObject(Basis.getFilename(filename), false, false));
+                }
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException) {
+                Basis.ErrorMsg(ex.Message, "Dateiliste");
             }
             // Two alternating indices let a style colour rows alternately.
             listbox.AlternationCount = 2;

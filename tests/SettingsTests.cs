@@ -1,5 +1,6 @@
 using System;
 using AsmIDE;
+using Microsoft.Win32;
 using Xunit;
 
 namespace AsmIDE.Tests
@@ -59,6 +60,23 @@ namespace AsmIDE.Tests
             next = readSettingsAgain();
             Assert.Equal(5, next.TabLength);
             Assert.Equal(Environment.CurrentDirectory, next.LastPath);
+        }
+
+        [Fact]
+        public void FirstStartKeepsTheDefaults()
+        {
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(SingVar.C_REG_ADR))
+            {
+                foreach (string name in new string[] { "bStartDirComplete", "iWidth", "iHeight" })
+                {
+                    key.DeleteValue(name, false);
+                }
+            }
+
+            var first = readSettingsAgain();
+            Assert.True(first.StartDirComplete);
+            Assert.Equal(800, first.Width);
+            Assert.Equal(600, first.Height);
         }
     }
 }
