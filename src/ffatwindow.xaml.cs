@@ -238,15 +238,15 @@ namespace AsmIDE
 
 			// Tries exclusive sharing first, then read/write sharing, because a mounted volume in
 			// use usually refuses exclusive access.
-			fileHandleValue = new SafeFileHandle(CreateFile(laufwerk, FileAccess.Read, FileShare.None, new IntPtr(0), FileMode.Open, 0, new IntPtr(0)), true);
+			fileHandleValue = new SafeFileHandle(CreateFile(laufwerk, FileAccess.Read, FileShare.None, IntPtr.Zero, FileMode.Open, 0, IntPtr.Zero), true);
 
 			if (fileHandleValue.IsInvalid)
 			{
-				fileHandleValue = new SafeFileHandle(CreateFile(laufwerk, FileAccess.Read, FileShare.ReadWrite, new IntPtr(0), FileMode.Open, 0, new IntPtr(0)), true);
+				fileHandleValue = new SafeFileHandle(CreateFile(laufwerk, FileAccess.Read, FileShare.ReadWrite, IntPtr.Zero, FileMode.Open, 0, IntPtr.Zero), true);
 
 				if (fileHandleValue.IsInvalid)
 				{
-					fileHandleValue = new SafeFileHandle(CreateFile(laufwerk, FileAccess.Read, FileShare.None, new IntPtr(0), FileMode.Open, 0, new IntPtr(0)), true);
+					fileHandleValue = new SafeFileHandle(CreateFile(laufwerk, FileAccess.Read, FileShare.None, IntPtr.Zero, FileMode.Open, 0, IntPtr.Zero), true);
 				}
 
 			}
@@ -254,14 +254,14 @@ namespace AsmIDE
 
 			if (!fileHandleValue.IsInvalid)
 			{
-				FileStream Free = new FileStream(fileHandleValue, FileAccess.Read);
+				FileStream stream = new FileStream(fileHandleValue, FileAccess.Read);
 
 				// Reads the first 32 KiB of the volume. A raw volume handle needs reads that are
 				// multiples of the sector size, which 32768 is.
 				buffer = new byte[16384 * 2];
 
-				Free.Read(buffer, 0, buffer.Length);
-				Free.Close();
+				stream.Read(buffer, 0, buffer.Length);
+				stream.Close();
 
 
 				StringBuilder sb = new StringBuilder();
@@ -380,7 +380,7 @@ namespace AsmIDE
 
 			if (result == true)
 			{
-				File.WriteAllText(dlg.FileName.ToString(), editor.Text);
+				File.WriteAllText(dlg.FileName, editor.Text);
 			}
 		}
 
