@@ -51,17 +51,14 @@ namespace AsmIDE
             // and position are used.
             if (env.Setting)
             {
-                var window = Application.Current.MainWindow;
-                int wh = (int)window.Height;
-                int ww = (int)window.Width;
-                ww = (int)SystemParameters.PrimaryScreenWidth;
-                wh = (int)SystemParameters.PrimaryScreenHeight;
+                int screenWidth = (int)SystemParameters.PrimaryScreenWidth;
+                int screenHeight = (int)SystemParameters.PrimaryScreenHeight;
 
                 // The saved position is applied only if its bottom edge fits on the primary
                 // screen; otherwise the XAML default height and top stay. For example, on a
                 // 1080-pixel-high screen, Top 700 with Height 500 reaches 1200 and is ignored. Top
                 // and Height are accepted or rejected together.
-                if (env.Top <= wh && (env.Top + env.Height) <= wh)
+                if (env.Top <= screenHeight && (env.Top + env.Height) <= screenHeight)
                 {
                     Top = env.Top;
                     Height = env.Height;
@@ -70,7 +67,7 @@ namespace AsmIDE
                 // Left and Width are checked the same way against the primary screen width,
                 // independently of the vertical check. A window can therefore get its saved height
                 // but its default width.
-                if (env.Left <= ww && (env.Left + env.Width) <= ww)
+                if (env.Left <= screenWidth && (env.Left + env.Width) <= screenWidth)
                 {
                     Left = env.Left;
                     Width = env.Width;
@@ -345,7 +342,7 @@ namespace AsmIDE
                 if (editor != null)
                 {
                     var modell = editor.getModell();
-                    modell.Filename = dlg.FileName.ToString();
+                    modell.Filename = dlg.FileName;
                     modell.saveFile();
                 }
             }
@@ -970,8 +967,8 @@ namespace AsmIDE
 
         private void HelpExecuted(object sender, ExecutedRoutedEventArgs e)
         {
-            var searchwindow = new FASMHelp();
-            searchwindow.Show();
+            var helpwindow = new FASMHelp();
+            helpwindow.Show();
         }
 
         private void Help_DosBoxExecuted(object sender, ExecutedRoutedEventArgs e)
@@ -982,8 +979,8 @@ namespace AsmIDE
 
         private void mnStartFATWindow_Click(object sender, RoutedEventArgs e)
         {
-            var vistool = new FFATWindow();
-            vistool.Show();
+            var fatwindow = new FFATWindow();
+            fatwindow.Show();
         }
     }
 }
