@@ -178,19 +178,19 @@ namespace AsmIDE {
                 if (Basis.readYesNoCancel("Do you really want to delete this file(s)?\r\n" + fo.name, "Delete") == MessageBoxResult.Yes) {
                     // Besides the selected file, a sibling file with the same name and a css
                     // extension is removed as well.
-                    string vocname = path + fo.name;
-                    if (System.IO.File.Exists(vocname)) {
-                        System.IO.File.Delete(vocname);
+                    string fullname = path + fo.name;
+                    if (System.IO.File.Exists(fullname)) {
+                        System.IO.File.Delete(fullname);
 
-                        vocname = Basis.changeFilenameExt(path + fo.name, "css");
-                        if (System.IO.File.Exists(vocname)) {
-                            System.IO.File.Delete(vocname);
+                        fullname = Basis.changeFilenameExt(path + fo.name, "css");
+                        if (System.IO.File.Exists(fullname)) {
+                            System.IO.File.Delete(fullname);
                         }
                     }
-                    if (System.IO.Directory.Exists(vocname)) {
+                    if (System.IO.Directory.Exists(fullname)) {
                         // Only an empty folder is deleted; a full one, and "..", are refused.
                         try {
-                            System.IO.Directory.Delete(vocname);
+                            System.IO.Directory.Delete(fullname);
                         }
                         catch (IOException ex) {
                             Basis.ErrorMsg(ex.Message, "Löschen");
